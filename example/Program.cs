@@ -75,6 +75,8 @@ public static class Program
         GameObject.Find("Shop").GetComponent<purchaseAssistant>().purchase("NoAds");
         Debug.Log("NoAds after the purchase: " + PlayerPrefs.GetInt("NoAds", 0));
         ads.showAdmobBanner();
+        ads.showNativeAd();
+        ads.hideNativeAd();
         ads.AdmobInterstital();
         Debug.Log("level " + Application.loadedLevel + ", ads object kept: " + (bool)ads);
 
@@ -96,5 +98,12 @@ public static class Program
         boss.HitPlayer();
         Debug.Log("player hp after a hit: " + boss.enemy.player.hp);
         boss.setPostiton(new Vector3(2, 0, 5));
+        boss.SetTarget(boss.Player.transform);
+        Debug.Log("agent sent to " + boss.GetComponent<NavMeshAgent>().destination);
+        while (!animator.GetBool("isDead"))
+        {
+            boss.ReciveDamage(30);
+            Debug.Log("boss hp " + boss.damage.hp + ", dead " + animator.GetBool("isDead"));
+        }
     }
 }

@@ -187,11 +187,16 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
     }
     public void showNativeAd()
     {
-       
+        if (PlayerPrefs.GetInt("NoAds", 0) == 1)
+        {
+            return;
+        }
+        nativeExpressAdView.Show();
     }
 	public void hideNativeAd()
 	{
-	
+        if (nativeExpressAdView != null)
+            nativeExpressAdView.Hide();
 	}
     public void showAdmobBanner()
     {

@@ -38,6 +38,7 @@ public class HumanHunter : MonoBehaviour,IBossBehaviour
         damage.Score = damage.Score * score;
         
         _animator = GetComponent<Animator>();
+        agent = GetComponent<UnityEngine.NavMeshAgent>();
         numberOfClipeToPlay = 0;
         // Only an instance not flagged as boss plays the intro on start.
         if (!isBoss)
@@ -67,7 +68,9 @@ public class HumanHunter : MonoBehaviour,IBossBehaviour
     }
     public void ReciveDamage(float pDamage)
     {
-
+        damage.hp -= pDamage;
+        if (damage.hp <= 0)
+            Dead();
     }
     public void Intro()
     {

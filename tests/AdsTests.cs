@@ -94,4 +94,16 @@ public class AdsTests
         Assert.True(Field<InterstitialAd>("interstitial").IsLoaded());
         Assert.Equal(shown, Advertisement.shown);
     }
+
+    [Fact]
+    public void NativeAdStartsHiddenAndCanBeShownAndHidden()
+    {
+        Engine.Frame(0.25f);
+        NativeExpressAdView native = Field<NativeExpressAdView>("nativeExpressAdView");
+        Assert.False(native.shown);
+        ads.showNativeAd();
+        Assert.True(native.shown);
+        ads.hideNativeAd();
+        Assert.False(native.shown);
+    }
 }

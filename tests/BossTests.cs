@@ -9,7 +9,7 @@ public class BossTests
 {
     public BossTests() { Engine.Reset(); }
 
-    internal static void Play(float seconds)
+    static void Play(float seconds)
     {
         for (float t = 0; t < seconds; t += 0.25f)
             Engine.Frame(0.25f);
@@ -158,5 +158,27 @@ public class BossTests
         Assert.Equal(0, sound.position.y);
         Play(2);
         Assert.Equal(1.75f, sound.position.y, 3);
+    }
+
+    [Fact]
+    public void SetTargetSendsTheAgentToTheTarget()
+    {
+        HumanHunter boss = Program.Level1();
+        Engine.Frame(0.25f);
+        boss.SetTarget(boss.Player.transform);
+        Assert.Equal(4, boss.GetComponent<NavMeshAgent>().destination.x);
+    }
+
+    [Fact]
+    public void DamageLowersHpAndKillsTheBossAtZero()
+    {
+        HumanHunter boss = Program.Level1();
+        Engine.Frame(0.25f);
+        Animator animator = boss.GetComponent<Animator>();
+        boss.ReciveDamage(40);
+        Assert.Equal(60, boss.damage.hp);
+        Assert.False(animator.GetBool("isDead"));
+        boss.ReciveDamage(60);
+        Assert.True(animator.GetBool("isDead"));
     }
 }
