@@ -66,15 +66,21 @@ public class AdsTests
     }
 
     [Fact]
-    public void BannerShowsOnLoadAndCanBeHiddenAndShownAgain()
+    public void BannerShowsOnLoadNativeAdStartsHiddenAndBothCanBeShownAndHidden()
     {
         Engine.Frame(0.25f);
         BannerView banner = Field<BannerView>("bannerView");
+        NativeExpressAdView native = Field<NativeExpressAdView>("nativeExpressAdView");
         Assert.True(banner.shown);
+        Assert.False(native.shown);
         ads.HideAdmobbanner();
+        ads.showNativeAd();
         Assert.False(banner.shown);
+        Assert.True(native.shown);
         ads.showAdmobBanner();
+        ads.hideNativeAd();
         Assert.True(banner.shown);
+        Assert.False(native.shown);
     }
 
     [Fact]
@@ -93,17 +99,5 @@ public class AdsTests
         ads.AdmobInterstital();
         Assert.True(Field<InterstitialAd>("interstitial").IsLoaded());
         Assert.Equal(shown, Advertisement.shown);
-    }
-
-    [Fact]
-    public void NativeAdStartsHiddenAndCanBeShownAndHidden()
-    {
-        Engine.Frame(0.25f);
-        NativeExpressAdView native = Field<NativeExpressAdView>("nativeExpressAdView");
-        Assert.False(native.shown);
-        ads.showNativeAd();
-        Assert.True(native.shown);
-        ads.hideNativeAd();
-        Assert.False(native.shown);
     }
 }
