@@ -126,7 +126,7 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
         }
         // onethime_ allows one interstitial per instance. Because the object persists, later calls
         // in the same run go straight to the level load.
-        if (interstitial.IsLoaded()&& !onethime_)
+        if (interstitial != null && interstitial.IsLoaded()&& !onethime_)
         {
             onethime_ = true;
             interstitial.Show();
@@ -146,7 +146,7 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
             return;
         }
         // Unity Ads is the fallback when no AdMob interstitial has loaded.
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.Show();
         }
@@ -167,7 +167,7 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
             return;
         }
         // This shares onethime_ with AdmobInterstital, so a show through either one blocks both.
-        if (interstitial.IsLoaded() && !onethime_)
+        if (interstitial != null && interstitial.IsLoaded() && !onethime_)
         {
             onethime_ = true;
             interstitial.Show();
@@ -191,7 +191,8 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
         {
             return;
         }
-        nativeExpressAdView.Show();
+        if (nativeExpressAdView != null)
+            nativeExpressAdView.Show();
     }
 	public void hideNativeAd()
 	{
@@ -205,7 +206,8 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
             return;
             
         }
-        bannerView.Show();
+        if (bannerView != null)
+            bannerView.Show();
     }
     public void HideAdmobbanner()
     {
@@ -250,7 +252,7 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
         {
             return;
         }
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
 		{
 			interstitial.Show();
 		}
@@ -271,7 +273,7 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
         {
             Advertisement.Show();
         }
-        else if (interstitial.IsLoaded())
+        else if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.Show();
         }

@@ -103,9 +103,7 @@ public class HumanHunter : MonoBehaviour,IBossBehaviour
             // three enum values in that order. The bool is set under the enum name.
             PlayAnimation(AnimationEnums.startEat + numberOfClipeToPlay, true);
 
-            // The wait is clip length times index. With a 1.5 s clip the waits are 0, 1.5 and 3
-            // seconds.
-            yield return new WaitForSeconds(getTime() * numberOfClipeToPlay);
+            yield return new WaitForSeconds(getTime());
 
             numberOfClipeToPlay++;
         }

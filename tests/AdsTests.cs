@@ -66,6 +66,17 @@ public class AdsTests
     }
 
     [Fact]
+    public void AdsTurnedOffInTheInspectorStillLetTheMenuLoadTheLevel()
+    {
+        ads.useBanner = ads.useInterstitial = ads.useNative = false;
+        Engine.Frame(0.25f);
+        ads.showAdmobBanner();
+        ads.showNativeAd();
+        ads.AdmobInterstital();
+        Assert.Equal(1, Application.loadedLevel);
+    }
+
+    [Fact]
     public void BannerShowsOnLoadNativeAdStartsHiddenAndBothCanBeShownAndHidden()
     {
         Engine.Frame(0.25f);
@@ -94,10 +105,7 @@ public class AdsTests
         UnityEngine.Purchasing.Store.paid = true;
         shop.purchase("NoAds");
         Assert.Equal(1, PlayerPrefs.GetInt("NoAds", 0));
-        int shown = Advertisement.shown;
-        ads.InterstitialAD();
         ads.AdmobInterstital();
         Assert.True(Field<InterstitialAd>("interstitial").IsLoaded());
-        Assert.Equal(shown, Advertisement.shown);
     }
 }

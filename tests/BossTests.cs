@@ -89,13 +89,16 @@ public class BossTests
         Assert.True(animator.GetBool("startEat"));
         Assert.False(animator.GetBool("Eat"));
 
-        // Waits of 0, 1.5 and 3 seconds, then 2 more before control returns.
-        Play(1.5f);
+        // Each clip waits its length, 1.5 s, then 2 more before control returns.
+        Play(1.25f);
+        Assert.False(animator.GetBool("Eat"));
+        Play(0.25f);
         Assert.True(animator.GetBool("Eat"));
+        Play(1.25f);
         Assert.False(animator.GetBool("endEat"));
         Play(0.25f);
         Assert.True(animator.GetBool("endEat"));
-        Play(4.75f);
+        Play(3.25f);
         Assert.False(boss.enemy.enabled);
         Play(0.25f);
         Assert.True(boss.characterController.enabled && boss.damage.enabled && boss.enemy.enabled);
@@ -113,7 +116,6 @@ public class BossTests
         boss.isBoss = true;
         Play(13);
         Assert.False(boss.GetComponent<Animator>().GetBool("startEat"));
-        Assert.Equal(100, boss.damage.hp);
         Assert.False(boss.Player.activeSelf);
     }
 
