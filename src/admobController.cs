@@ -48,10 +48,9 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
             // methods test NoAds before using them.
             return;
         }
-        string appId = admobAppId;
         Advertisement.Initialize(unityAdsid);
 		// Initialize the Google Mobile Ads SDK.
-		MobileAds.Initialize(appId);
+		MobileAds.Initialize(admobAppId);
         
         if (useBanner)
         {
@@ -84,9 +83,8 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
     }
     private void RequestInterstitial()
     {
-		string adUnitId = interstitialId;
         // initalize interstitial
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(interstitialId);
 
         // for interstitial listen
         interstitial.OnAdLoaded += HandleOnAdLoaded;
@@ -102,8 +100,7 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
     }
     private void RequestNativeExpressAdView()
     {
-        string adUnitId =nativeId;
-       nativeExpressAdView = new NativeExpressAdView(adUnitId, 
+       nativeExpressAdView = new NativeExpressAdView(nativeId, 
 			new AdSize(320,360), 
 			AdPosition.TopLeft);
         // create an empty request
