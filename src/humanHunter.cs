@@ -10,15 +10,14 @@ public class HumanHunter : MonoBehaviour,IBossBehaviour
 {
     Animator _animator;
     AnimatorClipInfo[] animatorClipInfo;
-    float clipTime;
     public AnimationCameraController animationCameraController;
     Vector3 pos;
     public Enemy enemy;
     public CharacterController characterController;
     public GameObject animation;
     public DamageManager damage;
-    private int health = (int)2;
-	private int score = (int)2;
+    private int health = 2;
+	private int score = 2;
     private UnityEngine.NavMeshAgent agent;
     private int numberOfClipeToPlay = 0;
     public GameObject Player;
@@ -88,8 +87,7 @@ public class HumanHunter : MonoBehaviour,IBossBehaviour
 
 
         // Reads the first clip playing on layer 0; an empty clip info array here would throw.
-        clipTime = animatorClipInfo[0].clip.length;
-        return clipTime;
+        return animatorClipInfo[0].clip.length;
 
     }
     private IEnumerator IntroAnimation()
