@@ -5,7 +5,7 @@ using System.Collections;
 /// Plays its sound, then after 3 seconds keeps drifting upward.
 /// </summary>
 public class playsound : MonoBehaviour {
-    bool bool_;
+    bool rising;
 	// Use this for initialization
 	void Start () 
     {
@@ -15,13 +15,13 @@ public class playsound : MonoBehaviour {
     {
         GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(3);
-        bool_=true;
+        rising=true;
     }
     // Update is called once per frame
     void Update()
     {
         // Rises one world unit per second whatever the frame rate.
-        if (bool_)
+        if (rising)
             transform.position = new Vector3(transform.position.x, transform.position.y + Time.deltaTime, transform.position.z);
     }
 }
