@@ -21,7 +21,7 @@ public class admobController : MonoBehaviour {
     InterstitialAd interstitial;
 	NativeExpressAdView nativeExpressAdView;
     private static admobController instanceRef;
-    private bool onethime_;
+    private bool shownOnce;
 string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
     // use this for initialization
     void Awake()
@@ -121,11 +121,11 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
 
             return;
         }
-        // onethime_ allows one interstitial per instance. Because the object persists, later calls
+        // shownOnce allows one interstitial per instance. Because the object persists, later calls
         // in the same run go straight to the level load.
-        if (interstitial != null && interstitial.IsLoaded()&& !onethime_)
+        if (interstitial != null && interstitial.IsLoaded()&& !shownOnce)
         {
-            onethime_ = true;
+            shownOnce = true;
             interstitial.Show();
 
         }
@@ -163,10 +163,10 @@ string unityAdsid = "YOUR_UNITY_ADS_GAME_ID";
                 GameObject.Find("Main Camera").SendMessage("ForanLevelLoad", SendMessageOptions.DontRequireReceiver);
             return;
         }
-        // This shares onethime_ with AdmobInterstital, so a show through either one blocks both.
-        if (interstitial != null && interstitial.IsLoaded() && !onethime_)
+        // This shares shownOnce with AdmobInterstital, so a show through either one blocks both.
+        if (interstitial != null && interstitial.IsLoaded() && !shownOnce)
         {
-            onethime_ = true;
+            shownOnce = true;
             interstitial.Show();
 
         }
